@@ -593,7 +593,6 @@ namespace TallePageVE
             // 
             // btnCerrar
             // 
-            this.btnCerrar.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCerrar.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnCerrar.Location = new System.Drawing.Point(268, 68);
             this.btnCerrar.Name = "btnCerrar";
