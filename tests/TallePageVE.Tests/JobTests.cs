@@ -206,13 +206,13 @@ namespace TallePageVE.Tests
                 Ui.Dialog<LogoForm>(() => Ui.Click(main, "btnLogo"), logo =>
                 {
                     Ui.Click(logo, "radioButton1");
-                    Ui.Scroll((TrackBar)Ui.Find(logo, "trackBar1"), 50);
+                    Ui.Scroll((TrackBar)Ui.Find(logo, "trackBar1"), 10);
                     Ui.Scroll((TrackBar)Ui.Find(logo, "trackBar2"), 60);
                     Ui.Click(logo, "button1");
                     Ui.Click(logo, "radioButton2");
                 });
-                // X: (50 + 8) * 64 / 100 = 37; Y: (120 - 60) * 64 / 100 = 38.
-                Assert.Equal(new[] { "PJ4901", "PJ4737", "PJ4838", "PJ4900" }, ui.Commands);
+                // X: (10 + 8) * 64 / 100 = 11; Y: (120 - 60) * 64 / 100 = 38.
+                Assert.Equal(new[] { "PJ4901", "PJ4711", "PJ4838", "PJ4900" }, ui.Commands);
                 Assert.Equal(new[] { "Marca de Agua Programada!", "Sin Marca de Agua Programada!" }, ui.Messages);
             }
         }
