@@ -35,7 +35,7 @@ namespace TallePageVE.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    Messages.Add((string)Field(box, "msgbox_text"));
                     box.Close();
                 }
             };
