@@ -55,6 +55,11 @@ namespace TallePageVE
             {
                 conexion.ShowDialog(this);
             }
+            if (!Tf.StatusPort)
+            {
+                this.lblStatus.Text = "Impresora no conectada";
+                this.lblStatus.ForeColor = SystemColors.ControlText;
+            }
         }
 
         private void btnLogo_Click(object sender, EventArgs e)

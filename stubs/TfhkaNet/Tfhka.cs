@@ -1,8 +1,10 @@
 // STAND-IN for the printer maker's library TfhkaNet and the fiscal printer on the serial port.
-// It opens no real port and does no serial I/O: what the printer receives is written to standard
-// output, one command a line. The attached printer's model and country come from the environment
-// variables TFHKA_MODEL and TFHKA_COUNTRY (an enum name or number; Matria and Ve when unset).
+// It does no serial I/O: a port opens only when this machine lists it, and what the printer
+// receives is written to standard output, one command a line. The attached printer's model and
+// country come from the environment variables TFHKA_MODEL and TFHKA_COUNTRY (an enum name or
+// number; Matria and Ve when unset).
 using System;
+using System.IO.Ports;
 
 namespace TfhkaNet.IF
 {
@@ -24,6 +26,8 @@ namespace TfhkaNet.IF.VE
 
         public bool OpenFpCtrl(string port)
         {
+            if (Array.IndexOf(SerialPort.GetPortNames(), port) < 0)
+                return false;
             StatusPort = true;
             return true;
         }

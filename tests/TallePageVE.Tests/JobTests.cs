@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Ports;
 using System.Windows.Forms;
 using TfhkaNet.IF.VE;
 using Xunit;
@@ -12,7 +13,7 @@ namespace TallePageVE.Tests
     /// <summary>One test a job, through MainForm as the program joins its dialogs.</summary>
     public class JobTests
     {
-        private const string Port = "COM1";
+        private static readonly string Port = SerialPort.GetPortNames()[0];
 
         /// <summary>Black where (3x + 5y) mod 7 is below 3, white elsewhere.</summary>
         public static Bitmap Pattern(int width, int height)
@@ -53,6 +54,28 @@ namespace TallePageVE.Tests
         }
 
         [Fact]
+        public void Connect_WithNoPortChosen_LeavesThePortClosed()
+        {
+            using (Ui ui = new Ui())
+            {
+                MainForm main = ui.Start();
+                string state = null;
+                bool canConnect = false;
+                Ui.Dialog<ConnectionForm>(() => Ui.Click(main, "btnConexion"), f =>
+                {
+                    ((ComboBox)Ui.Find(f, "cbPuertos")).SelectedIndex = -1;
+                    Ui.Click(f, "btnConectar");
+                    Ui.Wait(4500);
+                    state = Ui.Find(f, "textBox1").Text;
+                    canConnect = Ui.Find(f, "btnConectar").Enabled;
+                });
+                Assert.False(main.Tf.StatusPort);
+                Assert.Equal("Desconectado", state);
+                Assert.True(canConnect);
+            }
+        }
+
+        [Fact]
         public void Connect_RefusesAnUnsupportedPrinterAndClosesThePort()
         {
             using (Ui ui = new Ui())
@@ -89,6 +112,9 @@ namespace TallePageVE.Tests
                 MainForm main = ui.Start();
                 Tfhka printer = main.Tf;
                 printer.OpenFpCtrl(Port);
+                // As a connect through the dialog leaves the main window.
+                main.lblStatus.Text = "Impresora conectada correctamente";
+                main.lblStatus.ForeColor = Color.Blue;
                 string before = null, after = null;
                 Ui.Dialog<ConnectionForm>(() => Ui.Click(main, "btnConexion"), f =>
                 {
@@ -103,6 +129,8 @@ namespace TallePageVE.Tests
                 Assert.Equal("Desconectado", after);
                 Assert.False(printer.StatusPort);
                 Assert.Same(printer, main.Tf);
+                Assert.Equal("Impresora no conectada", main.lblStatus.Text);
+                Assert.Equal(SystemColors.ControlText, main.lblStatus.ForeColor);
             }
         }
 
