@@ -590,8 +590,9 @@ namespace TallePageVE
         }
 
         /// <summary>
-        /// Each control below redoes the full conversion when the mouse is released. Errors are
-        /// swallowed so a failed preview does not close the dialog.
+        /// Each control below redoes the full conversion: the sliders and Centrar when the mouse is
+        /// released, Invertir and Filtro when they toggle. Errors are swallowed so a failed preview
+        /// does not close the dialog.
         /// </summary>
         private void trackBar3_MouseCaptureChanged(object sender, EventArgs e)
         {
@@ -961,7 +962,7 @@ namespace TallePageVE
             this.checkBox6.TabIndex = 3;
             this.checkBox6.Text = "Invertir";
             this.checkBox6.UseVisualStyleBackColor = true;
-            this.checkBox6.MouseCaptureChanged += new EventHandler(this.checkBox6_MouseCaptureChanged);
+            this.checkBox6.CheckedChanged += new EventHandler(this.checkBox6_MouseCaptureChanged);
             this.checkBox5.AutoSize = true;
             this.checkBox5.Cursor = Cursors.Hand;
             this.checkBox5.Location = new Point(0x8b, 0x93);
@@ -971,7 +972,7 @@ namespace TallePageVE
             this.checkBox5.Text = "Filtro";
             this.checkBox5.UseVisualStyleBackColor = true;
             this.checkBox5.CheckedChanged += new EventHandler(this.checkBox5_CheckedChanged);
-            this.checkBox5.MouseCaptureChanged += new EventHandler(this.checkBox5_MouseCaptureChanged);
+            this.checkBox5.CheckedChanged += new EventHandler(this.checkBox5_MouseCaptureChanged);
             this.checkBox4.AutoSize = true;
             this.checkBox4.Cursor = Cursors.Hand;
             this.checkBox4.Location = new Point(0x49, 0x93);

@@ -42,7 +42,6 @@ namespace TallePageVE.Tests
                 Assert.Equal(new[] { true, false }, Convert(ui, logo =>
                 {
                     Ui.Click(logo, "checkBox6");
-                    Ui.Raise(Ui.Find(logo, "checkBox6"), "OnMouseCaptureChanged");
                 }));
                 int[] clamped = new int[2];
                 Convert(ui, logo =>
