@@ -130,8 +130,8 @@ namespace TallePageVE
 
                 pictureBox2.Visible = false;
                 pictureBox3.Visible = false;
-                this.timer1.Start();
                 Puerto = cbPuertos.SelectedItem.ToString();
+                this.timer1.Start();
                 s_Puerto = Puerto;
                 Tf.CloseFpCtrl();
                 pictureBox1.Visible = true;
@@ -224,13 +224,14 @@ namespace TallePageVE
                 }
                 catch
                 {
-                    // Any exception from the printer calls ends here, shows the disconnected state
-                    // and leaves the timer stopped.
+                    // Any exception from the printer calls ends here, closes the port, shows the
+                    // disconnected state and leaves the timer stopped.
                     pictureBox2.Visible = true;
                     textBox1.Visible = true;
                     textBox1.Text = "Desconectado";
                     pictureBox2.Refresh();
                     timer1.Stop();
+                    Tf.CloseFpCtrl();
                 }
                 finally
                 {

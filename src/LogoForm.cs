@@ -180,14 +180,15 @@ namespace TallePageVE
                 alto = Convert.ToInt16((double) (escala * alto));
             }
             // When the width is not a multiple of 64, recorte becomes the width rounded down to
-            // one, e.g. 100 gives 64.
+            // one, e.g. 100 gives 64. The width itself is rounded down to a multiple of 16, like
+            // the height below, e.g. 50 becomes 48.
             if ((ancho % 0x40) != 0)
             {
                 this.Pic1.SizeMode = PictureBoxSizeMode.StretchImage;
                 recorte = ancho % 0x40;
                 recorte = ancho - recorte;
             }
-            ancho -= recorte % 0x10;
+            ancho -= ancho % 0x10;
             this.Pic1.Width = ancho;
             // Rounds the height down to a multiple of 16, e.g. 60 becomes 48, so it splits evenly
             // into the 8-row strips sent by EnviarImgTALLY.
@@ -202,6 +203,8 @@ namespace TallePageVE
             // (stretch or center) decides what ends up in the bitmap.
             this.Pic1.DrawToBitmap(image, new Rectangle(0, 0, this.Pic1.Width, this.Pic1.Height));
             this.Pic1.Image = image;
+            // Releases the picture file; only the copies drawn from it are used from here on.
+            bmp.Dispose();
             if (this.checkBox4.Checked)
             {
                 this.Pic1.Width = this.MAX_WIDTH;
@@ -209,6 +212,8 @@ namespace TallePageVE
                 Bitmap bitmap2 = new Bitmap(this.Pic1.Width, this.Pic1.Height, PixelFormat.Format32bppPArgb);
                 this.Pic1.DrawToBitmap(bitmap2, new Rectangle(0, 0, this.Pic1.Width, this.Pic1.Height));
                 this.Pic1.Image = bitmap2;
+                image.Dispose();
+                image = bitmap2;
             }
             bmp = new Bitmap(this.Pic1.Image);
             if (bmp.PixelFormat != PixelFormat.Format32bppPArgb)
@@ -221,6 +226,7 @@ namespace TallePageVE
                 bmp = bitmap3;
             }
             this.Pic1.Image = bmp;
+            image.Dispose();
             BitmapData bitmapdata = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
             Bitmap monochrome = new Bitmap(this.Pic1.Image.Width, this.Pic1.Image.Height, PixelFormat.Format1bppIndexed);
             BitmapData bmd = new BitmapData();
@@ -230,9 +236,9 @@ namespace TallePageVE
             baseThreshold = Convert.ToDouble(this.trackBar3.Value) / 100.0;
             double threshold = baseThreshold;
             double lowThreshold = baseThreshold;
-            // With the filter on, pixels just above the base threshold turn on only about 10% of
-            // the time, and pixels just below it about 90% of the time. This dithers the edge
-            // instead of cutting it hard.
+            // With the filter on, pixels just above the base threshold turn on about 90% of the
+            // time, and pixels just below it about 10% of the time. This dithers the edge instead
+            // of cutting it hard.
             if (this.checkBox5.Checked)
             {
                 threshold = baseThreshold + 0.02;
@@ -261,12 +267,12 @@ namespace TallePageVE
                     }
                     else if (brightness > baseThreshold)
                     {
-                        if (rnd.NextDouble() > 0.9)
+                        if (rnd.NextDouble() > 0.1)
                         {
                             this.SetIndexedPixel(x, y, bmd, true);
                         }
                     }
-                    else if ((brightness > lowThreshold) && (rnd.NextDouble() > 0.1))
+                    else if ((brightness > lowThreshold) && (rnd.NextDouble() > 0.9))
                     {
                         this.SetIndexedPixel(x, y, bmd, true);
                     }
@@ -277,6 +283,7 @@ namespace TallePageVE
             monochrome.UnlockBits(bmd);
             bmp.UnlockBits(bitmapdata);
             this.Pic1.Image = monochrome;
+            bmp.Dispose();
             cuadrosX = this.Pic1.Width / 8;
             cuadrosY = this.Pic1.Height / 8;
             bloques = ((long) cuadrosX) * cuadrosY;
@@ -449,6 +456,7 @@ namespace TallePageVE
             string text = "";
             string hex = "00" + Convert.ToString((byte) buffer[0], 0x10);
             int length = hex.Length;
+            imgn.UnlockBits(bmd);
             return (text + hex.Substring(length - 2, 2));
         }
 
@@ -489,15 +497,21 @@ namespace TallePageVE
                         Bitmap imgn = new Bitmap(1, 8, bmd.Stride, PixelFormat.Format1bppIndexed, bmd.Scan0);
                         bit = !bit;
                         cmdString = cmdString + this.LeerColumnaImgtally(imgn);
+                        imgn.Dispose();
                         image.UnlockBits(bmd);
-                        // Every 64 columns form one data command of 128 hex characters. The block
-                        // counter is not reset between strips, so blocks are numbered 001, 002,
-                        // ... across the whole image.
-                        if ((columna % 0x40) == 0)
+                        // Every 64 columns form one data command of 128 hex characters, and the last
+                        // column of a strip sends what is left of it. The block counter is not reset
+                        // between strips, so blocks are numbered 001, 002, ... across the whole
+                        // image. A block the printer refuses ends the transfer.
+                        if (((columna % 0x40) == 0) || (columna == ancho))
                         {
                             bloque++;
                             cmdString = "PP" + this.Imagen_N.ToString() + bloque.ToString("000") + cmdString;
-                            this.tf.SendCmd(cmdString);
+                            if (!this.tf.SendCmd(cmdString))
+                            {
+                                MessageBox.Show("Error en el Envio", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return;
+                            }
                             cmdString = "";
                         }
                         columna++;
@@ -656,6 +670,10 @@ namespace TallePageVE
 
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Sets xx and yy from the sliders' starting positions, so the watermark can be sent
+            // before either slider is moved.
+            this.trackBar1_Scroll(this, EventArgs.Empty);
+            this.trackBar2_Scroll(this, EventArgs.Empty);
             this.label1.Text = "Y = 1";
             this.label2.Text = "X = 1";
             this.groupBox2.Enabled = false;
@@ -710,15 +728,11 @@ namespace TallePageVE
             int posicion;
             this.label1.Text = "Y = 120";
             this.label1.Text = "Y = " + ((this.trackBar2.Value * 10) / 12).ToString();
-            // Runs only for slider values above 1, so at 1 yy keeps its previous value. Y is (120
-            // - v) * 64 / 100: 120 gives "00" and 2 gives "75".
-            for (int i = 1; i < this.trackBar2.Value; i++)
-            {
-                posicion = Convert.ToInt16((int) (120 - this.trackBar2.Value));
-                posicion = posicion * 0x40;
-                posicion /= 100;
-                this.yy = Convert.ToString(posicion).PadLeft(2, '0');
-            }
+            // Y is (120 - v) * 64 / 100: 120 gives "00" and 1 gives "76".
+            posicion = Convert.ToInt16((int) (120 - this.trackBar2.Value));
+            posicion = posicion * 0x40;
+            posicion /= 100;
+            this.yy = Convert.ToString(posicion).PadLeft(2, '0');
             this.textBox1.Location = new Point(0x3d + this.trackBar1.Value, 120 - ((this.trackBar2.Value * 10) / 12));
             this.textBox1.Refresh();
         }

@@ -182,13 +182,15 @@ namespace TallePageVE.Tests
             }
         }
 
-        [Fact]
-        public void LogoTransfer_SendsHeaderBlocksAndRegistration_OnlyWhileConnected()
+        [Theory]
+        [InlineData(64)]
+        [InlineData(48)]
+        public void LogoTransfer_SendsHeaderBlocksAndRegistration_OnlyWhileConnected(int width)
         {
             using (Ui ui = new Ui())
             {
                 MainForm main = ui.Start();
-                Bitmap drawn = Pattern(64, 16);
+                Bitmap drawn = Pattern(width, 16);
                 string file = ui.Save(drawn);
                 string[] whileClosed = null;
                 Ui.Dialog<LogoForm>(() => Ui.Click(main, "btnLogo"), logo =>
@@ -202,13 +204,13 @@ namespace TallePageVE.Tests
                 Assert.Empty(whileClosed);
                 Assert.Equal("Error en la Comunicación..!!", ui.Messages[0]);
 
-                // Each 8-row strip goes out as one block of 64 columns, a byte a column with the
-                // top row in the high bit and black as 1.
-                List<string> expected = new List<string> { "PP1000064016" };
+                // Each 8-row strip goes out as one block of its columns (64 at most), a byte a
+                // column with the top row in the high bit and black as 1.
+                List<string> expected = new List<string> { "PP1000" + width.ToString("000") + "016" };
                 for (int top = 0; top < 16; top += 8)
                 {
                     string block = "PP1" + (top / 8 + 1).ToString("000");
-                    for (int x = 0; x < 64; x++)
+                    for (int x = 0; x < width; x++)
                     {
                         int column = 0;
                         for (int row = 0; row < 8; row++)
@@ -234,14 +236,16 @@ namespace TallePageVE.Tests
                 Ui.Dialog<LogoForm>(() => Ui.Click(main, "btnLogo"), logo =>
                 {
                     Ui.Click(logo, "radioButton1");
+                    Ui.Click(logo, "button1");
                     Ui.Scroll((TrackBar)Ui.Find(logo, "trackBar1"), 10);
                     Ui.Scroll((TrackBar)Ui.Find(logo, "trackBar2"), 60);
                     Ui.Click(logo, "button1");
                     Ui.Click(logo, "radioButton2");
                 });
-                // X: (10 + 8) * 64 / 100 = 11; Y: (120 - 60) * 64 / 100 = 38.
-                Assert.Equal(new[] { "PJ4901", "PJ4711", "PJ4838", "PJ4900" }, ui.Commands);
-                Assert.Equal(new[] { "Marca de Agua Programada!", "Sin Marca de Agua Programada!" }, ui.Messages);
+                // Unmoved, X 1 and Y 120 give 05 and 00; X: (10 + 8) * 64 / 100 = 11; Y: (120 - 60)
+                // * 64 / 100 = 38.
+                Assert.Equal(new[] { "PJ4901", "PJ4705", "PJ4800", "PJ4901", "PJ4711", "PJ4838", "PJ4900" }, ui.Commands);
+                Assert.Equal(new[] { "Marca de Agua Programada!", "Marca de Agua Programada!", "Sin Marca de Agua Programada!" }, ui.Messages);
             }
         }
 
