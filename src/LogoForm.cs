@@ -124,27 +124,23 @@ namespace TallePageVE
 
         public void ImagenBlancoNegroTally()
         {
-            double brightness;
-            double baseThreshold;
             int recorte = 0;
             this.Imagen_X_Cuadros = 0;
             this.Imagen_Y_Cuadros = 0;
             this.Imagen_Tamano = 0;
-            float height = 0f;
-            long bloques = 0L;
             Bitmap bmp = (Bitmap) Image.FromFile(Imagen_Archivo);
             double escala = 1.0;
             int ancho = bmp.Width;
             int alto = bmp.Height;
-            int cuadrosX = Convert.ToInt32(ancho / 8);
+            int cuadrosX = ancho / 8;
             int cuadrosY = alto / 8;
-            bloques = ((long) cuadrosX) * cuadrosY;
+            long bloques = ((long) cuadrosX) * cuadrosY;
             this.button28.Enabled = true;
             this.lblMensaje.ForeColor = Color.Black;
             this.lblMensaje.Text = "**************************************";
             this.lblMensaje.Refresh();
             float width = bmp.Width;
-            height = bmp.Height;
+            float height = bmp.Height;
             // Pictures much taller than wide (ratio below 0.9) disable sending and clear the file
             // name. The preview is still built.
             if ((width / height) < 0.9)
@@ -164,8 +160,8 @@ namespace TallePageVE
             {
                 this.Pic1.SizeMode = PictureBoxSizeMode.StretchImage;
                 escala *= 0.99995;
-                ancho = Convert.ToInt32((double) (escala * ancho));
-                alto = Convert.ToInt32((double) (escala * alto));
+                ancho = Convert.ToInt32(escala * ancho);
+                alto = Convert.ToInt32(escala * alto);
                 cuadrosX = ancho / 8;
                 cuadrosY = alto / 8;
                 bloques = ((long) cuadrosX) * cuadrosY;
@@ -175,9 +171,9 @@ namespace TallePageVE
             if (this.trackBar4.Value != 100)
             {
                 this.Pic1.SizeMode = PictureBoxSizeMode.StretchImage;
-                escala = Convert.ToDouble((double) (this.trackBar4.Value / 100));
-                ancho = Convert.ToInt16((double) (escala * ancho));
-                alto = Convert.ToInt16((double) (escala * alto));
+                escala = Convert.ToDouble(this.trackBar4.Value / 100);
+                ancho = Convert.ToInt16(escala * ancho);
+                alto = Convert.ToInt16(escala * alto);
             }
             // When the width is not a multiple of 64, recorte becomes the width rounded down to
             // one, e.g. 100 gives 64. The width itself is rounded down to a multiple of 16, like
@@ -209,31 +205,30 @@ namespace TallePageVE
             {
                 this.Pic1.Width = this.MAX_WIDTH;
                 this.Pic1.SizeMode = PictureBoxSizeMode.CenterImage;
-                Bitmap bitmap2 = new Bitmap(this.Pic1.Width, this.Pic1.Height, PixelFormat.Format32bppPArgb);
-                this.Pic1.DrawToBitmap(bitmap2, new Rectangle(0, 0, this.Pic1.Width, this.Pic1.Height));
-                this.Pic1.Image = bitmap2;
+                Bitmap centered = new Bitmap(this.Pic1.Width, this.Pic1.Height, PixelFormat.Format32bppPArgb);
+                this.Pic1.DrawToBitmap(centered, new Rectangle(0, 0, this.Pic1.Width, this.Pic1.Height));
+                this.Pic1.Image = centered;
                 image.Dispose();
-                image = bitmap2;
+                image = centered;
             }
             bmp = new Bitmap(this.Pic1.Image);
             if (bmp.PixelFormat != PixelFormat.Format32bppPArgb)
             {
-                Bitmap bitmap3 = new Bitmap(this.Pic1.Width, this.Pic1.Height, PixelFormat.Format32bppPArgb);
-                Graphics graphics = Graphics.FromImage(bitmap3);
+                Bitmap argbCopy = new Bitmap(this.Pic1.Width, this.Pic1.Height, PixelFormat.Format32bppPArgb);
+                Graphics graphics = Graphics.FromImage(argbCopy);
                 graphics.DrawImage(bmp, new Rectangle(0, 0, this.Pic1.Width, alto), 0, 0, this.Pic1.Width, this.Pic1.Height, GraphicsUnit.Pixel);
                 bmp.Dispose();
                 graphics.Dispose();
-                bmp = bitmap3;
+                bmp = argbCopy;
             }
             this.Pic1.Image = bmp;
             image.Dispose();
             BitmapData bitmapdata = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
             Bitmap monochrome = new Bitmap(this.Pic1.Image.Width, this.Pic1.Image.Height, PixelFormat.Format1bppIndexed);
-            BitmapData bmd = new BitmapData();
-            bmd = monochrome.LockBits(new Rectangle(0, 0, monochrome.Width, monochrome.Height), ImageLockMode.ReadWrite, PixelFormat.Format1bppIndexed);
+            BitmapData bmd = monochrome.LockBits(new Rectangle(0, 0, monochrome.Width, monochrome.Height), ImageLockMode.ReadWrite, PixelFormat.Format1bppIndexed);
             // trackBar3 is clamped to 2..98, so the base threshold is 0.02..0.98. With the filter
             // on, the band of +/-0.02 around it stays within 0..1.
-            baseThreshold = Convert.ToDouble(this.trackBar3.Value) / 100.0;
+            double baseThreshold = Convert.ToDouble(this.trackBar3.Value) / 100.0;
             double threshold = baseThreshold;
             double lowThreshold = baseThreshold;
             // With the filter on, pixels just above the base threshold turn on about 90% of the
@@ -253,7 +248,7 @@ namespace TallePageVE
                     // 32 bits per pixel, so each pixel is 4 bytes into its row. GDI+ stores them
                     // as blue, green, red, alpha, which is why red is read at +2 and blue at +0.
                     int offset = (y * bitmapdata.Stride) + (x * 4);
-                    brightness = Color.FromArgb((int) Marshal.ReadByte(bitmapdata.Scan0, offset + 2), (int) Marshal.ReadByte(bitmapdata.Scan0, offset + 1), (int) Marshal.ReadByte(bitmapdata.Scan0, offset)).GetBrightness();
+                    double brightness = Color.FromArgb(Marshal.ReadByte(bitmapdata.Scan0, offset + 2), Marshal.ReadByte(bitmapdata.Scan0, offset + 1), Marshal.ReadByte(bitmapdata.Scan0, offset)).GetBrightness();
                     if (this.checkBox6.Checked)
                     {
                         brightness = 1.0 - brightness;
@@ -306,14 +301,14 @@ namespace TallePageVE
         {
             int offset = (y * bmd.Stride) + (x >> 3);
             byte value = Marshal.ReadByte(bmd.Scan0, offset);
-            byte mask = Convert.ToByte((int) (((int) 0x80) >> (x & 7)));
+            byte mask = Convert.ToByte(0x80 >> (x & 7));
             if (pixel)
             {
-                value = Convert.ToByte((int) (value | mask));
+                value = Convert.ToByte(value | mask);
             }
             else
             {
-                value = Convert.ToByte((int) (value & ((byte) (mask ^ 0xFF))));
+                value = Convert.ToByte(value & (mask ^ 0xFF));
             }
             Marshal.WriteByte(bmd.Scan0, offset, value);
         }
@@ -329,30 +324,27 @@ namespace TallePageVE
             BitmapData bmd = imgn.LockBits(new Rectangle(0, 0, imgn.Width, imgn.Height), ImageLockMode.ReadOnly, PixelFormat.Format1bppIndexed);
             int bytes = imgn.Width / 8;
             byte[] buffer = new byte[bytes + 1];
-            int count = 0;
             for (int i = 0; i <= (bytes - 1); i++)
             {
-                int index = i;
-                byte source = Marshal.ReadByte(bmd.Scan0, index);
+                byte source = Marshal.ReadByte(bmd.Scan0, i);
                 byte reversed = 0;
                 for (int j = 0; j <= 7; j++)
                 {
-                    reversed = Convert.ToByte((int) (reversed << 1));
+                    reversed = Convert.ToByte(reversed << 1);
                     if (((source >> (j & 7)) & 1) == 0)
                     {
-                        reversed = Convert.ToByte((int) (reversed + 1));
+                        reversed = Convert.ToByte(reversed + 1);
                     }
                 }
                 buffer[i] = reversed;
-                count++;
             }
             string text = "";
-            count = 0;
+            int count = 0;
             while (count <= (bytes - 1))
             {
                 // Pads to two hex digits: 0x0a gives "000a", and the last two characters are "0a".
                 // Bytes are emitted last-first.
-                string hex = "00" + Convert.ToString((byte) buffer[(bytes - 1) - count], 0x10);
+                string hex = "00" + Convert.ToString(buffer[(bytes - 1) - count], 0x10);
                 int length = hex.Length;
                 text = text + hex.Substring(length - 2, 2);
                 count++;
@@ -366,8 +358,8 @@ namespace TallePageVE
         /// </summary>
         public byte Setbit(byte valor, byte indice)
         {
-            byte potencia = Convert.ToByte(Math.Pow(2.0, (double) indice));
-            return Convert.ToByte((int) (valor | potencia));
+            byte potencia = Convert.ToByte(Math.Pow(2.0, indice));
+            return Convert.ToByte(valor | potencia);
         }
 
         /// <summary>
@@ -381,8 +373,7 @@ namespace TallePageVE
             int ancho = imgn.Width;
             int limite = imgn.Width * 4;
             byte[] buffer = new byte[ancho];
-            byte[] buffer2 = new byte[ancho / 8];
-            int k = 0;
+            byte[] packed = new byte[ancho / 8];
             int pos = 0;
             for (int i = 0; i < limite; i += 4)
             {
@@ -394,13 +385,11 @@ namespace TallePageVE
             byte acumulado = 0;
             for (int j = 0; j < ancho; j++)
             {
-                byte cero = 0;
                 byte valor = buffer[j];
-                cero = 0;
                 if (valor == 0)
                 {
-                    valor = this.Setbit(cero, bitIndex);
-                    acumulado = Convert.ToByte((int) (acumulado | valor));
+                    valor = this.Setbit(0, bitIndex);
+                    acumulado = Convert.ToByte(acumulado | valor);
                 }
                 bitIndex = (byte) (bitIndex - 1);
                 // bitIndex wraps from 0 to 0xff after the eighth pixel, which marks a full output
@@ -410,11 +399,11 @@ namespace TallePageVE
                     bitIndex = 7;
                     if (bit)
                     {
-                        buffer2[pos] = Convert.ToByte((int) (acumulado & 0x55));
+                        packed[pos] = Convert.ToByte(acumulado & 0x55);
                     }
                     else
                     {
-                        buffer2[pos] = Convert.ToByte((int) (acumulado & 170));
+                        packed[pos] = Convert.ToByte(acumulado & 170);
                     }
                     acumulado = 0;
                     pos++;
@@ -422,9 +411,9 @@ namespace TallePageVE
             }
             ancho /= 8;
             string text = "";
-            for (k = 0; k < ancho; k++)
+            for (int k = 0; k < ancho; k++)
             {
-                string hex = "00" + Convert.ToString((byte) buffer2[k], 0x10);
+                string hex = "00" + Convert.ToString(packed[k], 0x10);
                 int length = hex.Length;
                 text = text + hex.Substring(length - 2, 2);
             }
@@ -441,23 +430,20 @@ namespace TallePageVE
         {
             imgn.RotateFlip(RotateFlipType.Rotate90FlipNone);
             BitmapData bmd = imgn.LockBits(new Rectangle(0, 0, imgn.Width, imgn.Height), ImageLockMode.ReadOnly, PixelFormat.Format1bppIndexed);
-            byte[] buffer = new byte[1];
             byte source = Marshal.ReadByte(bmd.Scan0, 0);
             byte reversed = 0;
             for (int i = 0; i <= 7; i++)
             {
-                reversed = Convert.ToByte((int) (reversed << 1));
+                reversed = Convert.ToByte(reversed << 1);
                 if (((source >> (i & 7)) & 1) == 0)
                 {
-                    reversed = Convert.ToByte((int) (reversed + 1));
+                    reversed = Convert.ToByte(reversed + 1);
                 }
             }
-            buffer[0] = reversed;
-            string text = "";
-            string hex = "00" + Convert.ToString((byte) buffer[0], 0x10);
+            string hex = "00" + Convert.ToString(reversed, 0x10);
             int length = hex.Length;
             imgn.UnlockBits(bmd);
-            return (text + hex.Substring(length - 2, 2));
+            return hex.Substring(length - 2, 2);
         }
 
         private void EnviarImgTALLY()
@@ -709,12 +695,10 @@ namespace TallePageVE
 
         private void trackBar1_Scroll(object sender, EventArgs e)
         {
-            int posicion;
-            this.label2.Text = "X = 100";
             this.label2.Text = "X = " + this.trackBar1.Value.ToString();
             // Maps slider 1..100 to the printer's X value: (v + 8) * 64 / 100. For example, 1
             // gives "05" and 100 gives "69".
-            posicion = Convert.ToInt16((int) (this.trackBar1.Value + 8)) * 0x40;
+            int posicion = (this.trackBar1.Value + 8) * 0x40;
             posicion /= 100;
             this.xx = Convert.ToString(posicion).PadLeft(2, '0');
             // Moves the grey marker so the preview follows both sliders, using the same scaled Y
@@ -725,11 +709,9 @@ namespace TallePageVE
 
         private void trackBar2_Scroll(object sender, EventArgs e)
         {
-            int posicion;
-            this.label1.Text = "Y = 120";
             this.label1.Text = "Y = " + ((this.trackBar2.Value * 10) / 12).ToString();
             // Y is (120 - v) * 64 / 100: 120 gives "00" and 1 gives "76".
-            posicion = Convert.ToInt16((int) (120 - this.trackBar2.Value));
+            int posicion = 120 - this.trackBar2.Value;
             posicion = posicion * 0x40;
             posicion /= 100;
             this.yy = Convert.ToString(posicion).PadLeft(2, '0');
@@ -790,7 +772,7 @@ namespace TallePageVE
         /// </summary>
         public void ajuste(string tipo)
         {
-            if ((tipo == "MEDIA_CARTA") || (tipo == "MEDIA_CARTA"))
+            if (tipo == "MEDIA_CARTA")
             {
                 this.trackBar2.Minimum = 0x48;
                 this.label3.Visible = true;
