@@ -277,10 +277,7 @@ namespace TallePageVE
 
         public void Tema_color()
         {
-            Color obj2 = new Color();
-            obj2 = Color.FromArgb(237, 237, 237);
-
-            BackColor = obj2;
+            BackColor = Color.FromArgb(237, 237, 237);
         }
         protected override void Dispose(bool disposing)
         {

@@ -216,7 +216,7 @@ namespace TallePageVE
             gpJustifica.Enabled = true;
             if ((efecto & FONT_JUSTIFICA) == FONT_DIVIDIDO)
             {
-                gpJustifica.Enabled = true; ;
+                gpJustifica.Enabled = true;
                 rdIzquierda.Checked = true;
             }
             else if ((efecto & FONT_JUSTIFICA) == FONT_CENTRADO)
@@ -268,7 +268,7 @@ namespace TallePageVE
             opciones = opciones2;
             Cargar_Efecto();
             Cambios();
-            Btn.Tag = (int[])opciones;
+            Btn.Tag = opciones;
         }
 
         #endregion
