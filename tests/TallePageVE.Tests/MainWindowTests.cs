@@ -10,8 +10,8 @@ using Xunit;
 
 namespace TallePageVE.Tests
 {
-    /// <summary>One test a job, through MainForm as the program joins its dialogs.</summary>
-    public class JobTests
+    /// <summary>Each task of the main window, through MainForm as the program opens its dialogs.</summary>
+    public class MainWindowTests
     {
         private static readonly string Port = SerialPort.GetPortNames()[0];
 

@@ -4,8 +4,8 @@ using Xunit;
 
 namespace TallePageVE.Tests
 {
-    /// <summary>The rules the jobs rest on: the logo's brightness threshold and the flag word.</summary>
-    public class RuleTests
+    /// <summary>The logo's brightness threshold and the text line's flag word.</summary>
+    public class ThresholdAndFlagWordTests
     {
         /// <summary>Left half grey 115 (brightness 0.45), right half grey 140 (0.55).</summary>
         private static bool[] Convert(Ui ui, System.Action<LogoForm> change)
