@@ -48,8 +48,8 @@ namespace TallePageVE
         public string Ruta_Logo;
         private RadioButton radioButton1;
         private Label label3;
-        public int PIC_WIDTH_LASER = 0x40;
-        public int PIC_HEIGHT_LASER = 0x40;
+        public int PIC_WIDTH_LASER = 64;
+        public int PIC_HEIGHT_LASER = 64;
         private int MAX_WIDTH;
         private int MAX_HEIGHT;
         private static bool bit;
@@ -152,11 +152,11 @@ namespace TallePageVE
                 this.lblMensaje.Refresh();
             }
             this.Pic1.SizeMode = PictureBoxSizeMode.CenterImage;
-            // Shrinks until the picture fits MAX_WIDTH x MAX_HEIGHT and has at most 0x7a120 8x8
+            // Shrinks until the picture fits MAX_WIDTH x MAX_HEIGHT and has at most 500000 8x8
             // blocks. The factor compounds on every pass and is applied to the already rounded
             // size. The size therefore stays put until the product falls half a pixel below it:
             // 128 x 0.99995 = 127.9936 still rounds to 128.
-            while (((ancho > this.MAX_WIDTH) || (alto > this.MAX_HEIGHT)) || (bloques > 0x7a120L))
+            while (((ancho > this.MAX_WIDTH) || (alto > this.MAX_HEIGHT)) || (bloques > 500000L))
             {
                 this.Pic1.SizeMode = PictureBoxSizeMode.StretchImage;
                 escala *= 0.99995;
@@ -178,17 +178,17 @@ namespace TallePageVE
             // When the width is not a multiple of 64, recorte becomes the width rounded down to
             // one, e.g. 100 gives 64. The width itself is rounded down to a multiple of 16, like
             // the height below, e.g. 50 becomes 48.
-            if ((ancho % 0x40) != 0)
+            if ((ancho % 64) != 0)
             {
                 this.Pic1.SizeMode = PictureBoxSizeMode.StretchImage;
-                recorte = ancho % 0x40;
+                recorte = ancho % 64;
                 recorte = ancho - recorte;
             }
-            ancho -= ancho % 0x10;
+            ancho -= ancho % 16;
             this.Pic1.Width = ancho;
             // Rounds the height down to a multiple of 16, e.g. 60 becomes 48, so it splits evenly
             // into the 8-row strips sent by EnviarImgTALLY.
-            alto -= alto % 0x10;
+            alto -= alto % 16;
             this.Pic1.Height = alto;
             cuadrosX = this.Pic1.Width / 8;
             cuadrosY = this.Pic1.Height / 8;
@@ -344,7 +344,7 @@ namespace TallePageVE
             {
                 // Pads to two hex digits: 0x0a gives "000a", and the last two characters are "0a".
                 // Bytes are emitted last-first.
-                string hex = "00" + Convert.ToString(buffer[(bytes - 1) - count], 0x10);
+                string hex = "00" + Convert.ToString(buffer[(bytes - 1) - count], 16);
                 int length = hex.Length;
                 text = text + hex.Substring(length - 2, 2);
                 count++;
@@ -413,7 +413,7 @@ namespace TallePageVE
             string text = "";
             for (int k = 0; k < ancho; k++)
             {
-                string hex = "00" + Convert.ToString(packed[k], 0x10);
+                string hex = "00" + Convert.ToString(packed[k], 16);
                 int length = hex.Length;
                 text = text + hex.Substring(length - 2, 2);
             }
@@ -440,7 +440,7 @@ namespace TallePageVE
                     reversed = Convert.ToByte(reversed + 1);
                 }
             }
-            string hex = "00" + Convert.ToString(reversed, 0x10);
+            string hex = "00" + Convert.ToString(reversed, 16);
             int length = hex.Length;
             imgn.UnlockBits(bmd);
             return hex.Substring(length - 2, 2);
@@ -489,7 +489,7 @@ namespace TallePageVE
                         // column of a strip sends what is left of it. The block counter is not reset
                         // between strips, so blocks are numbered 001, 002, ... across the whole
                         // image. A block the printer refuses ends the transfer.
-                        if (((columna % 0x40) == 0) || (columna == ancho))
+                        if (((columna % 64) == 0) || (columna == ancho))
                         {
                             bloque++;
                             cmdString = "PP" + this.Imagen_N.ToString() + bloque.ToString("000") + cmdString;
@@ -514,7 +514,7 @@ namespace TallePageVE
                 this.lblMensaje.ForeColor = Color.Black;
                 this.lblMensaje.Text = "Registrando Imagen....";
                 this.lblMensaje.Refresh();
-                this.bar.Value = 0x55;
+                this.bar.Value = 85;
                 this.bar.Refresh();
                 // Sent after all blocks to have the printer register the image. "Q" is sent only
                 // if that succeeds.
@@ -555,9 +555,9 @@ namespace TallePageVE
                 {
                     this.trackBar3.Value = 2;
                 }
-                if (this.trackBar3.Value > 0x62)
+                if (this.trackBar3.Value > 98)
                 {
-                    this.trackBar3.Value = 0x62;
+                    this.trackBar3.Value = 98;
                 }
             }
             catch
@@ -698,12 +698,12 @@ namespace TallePageVE
             this.label2.Text = "X = " + this.trackBar1.Value.ToString();
             // Maps slider 1..100 to the printer's X value: (v + 8) * 64 / 100. For example, 1
             // gives "05" and 100 gives "69".
-            int posicion = (this.trackBar1.Value + 8) * 0x40;
+            int posicion = (this.trackBar1.Value + 8) * 64;
             posicion /= 100;
             this.xx = Convert.ToString(posicion).PadLeft(2, '0');
             // Moves the grey marker so the preview follows both sliders, using the same scaled Y
             // shown in label1.
-            this.textBox1.Location = new Point(0x3d + this.trackBar1.Value, 120 - ((this.trackBar2.Value * 10) / 12));
+            this.textBox1.Location = new Point(61 + this.trackBar1.Value, 120 - ((this.trackBar2.Value * 10) / 12));
             this.textBox1.Refresh();
         }
 
@@ -712,10 +712,10 @@ namespace TallePageVE
             this.label1.Text = "Y = " + ((this.trackBar2.Value * 10) / 12).ToString();
             // Y is (120 - v) * 64 / 100: 120 gives "00" and 1 gives "76".
             int posicion = 120 - this.trackBar2.Value;
-            posicion = posicion * 0x40;
+            posicion = posicion * 64;
             posicion /= 100;
             this.yy = Convert.ToString(posicion).PadLeft(2, '0');
-            this.textBox1.Location = new Point(0x3d + this.trackBar1.Value, 120 - ((this.trackBar2.Value * 10) / 12));
+            this.textBox1.Location = new Point(61 + this.trackBar1.Value, 120 - ((this.trackBar2.Value * 10) / 12));
             this.textBox1.Refresh();
         }
 
@@ -758,7 +758,7 @@ namespace TallePageVE
 
         public void Tema_color()
         {
-            Color fondo = Color.FromArgb(0xed, 0xed, 0xed);
+            Color fondo = Color.FromArgb(237, 237, 237);
             base.BackColor = fondo;
             this.trackBar1.BackColor = fondo;
             this.trackBar2.BackColor = fondo;
@@ -774,7 +774,7 @@ namespace TallePageVE
         {
             if (tipo == "MEDIA_CARTA")
             {
-                this.trackBar2.Minimum = 0x48;
+                this.trackBar2.Minimum = 72;
                 this.label3.Visible = true;
             }
             else
