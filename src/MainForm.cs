@@ -81,8 +81,7 @@ namespace TallePageVE
 
         public void Tema_color()
         {
-            Color fondo = Color.FromArgb(237, 237, 237);
-            BackColor = fondo;
+            BackColor = Color.FromArgb(237, 237, 237);
         }
 
         protected override void Dispose(bool disposing)
